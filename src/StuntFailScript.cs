@@ -20,7 +20,7 @@ public class StuntFailScript : MonoBehaviour {
 
 	}
 		void OnTriggerEnter(Collider other) {
-			if (other.gameObject.tag.Equals ("stuntfail")) {
+			if (other.gameObject.tag.Equals ("stuntfail") && !isgamefail) {
 				// give fade and invoke = gameover
 
 				Camera.main.GetComponent<Grayscale> ().enabled = true;

@@ -11,7 +11,7 @@ public class StuntFinalPosition : MonoBehaviour {
 
 	
 	void OnTriggerEnter(Collider other) {
-		if (other.gameObject.tag.Equals ("stuntfinalposition")) {
+		if (other.gameObject.tag.Equals ("stuntfinalposition") && !isOver) {
 			// complete the game
 			Camera.main.GetComponent<VehicleCameraController>().target=null;
 			FindObjectOfType<GameplayScript>().HideGameButtons();

@@ -106,6 +106,7 @@ public class JobTests
 		Do("wait 2.9");
 		Assert.False(Active("GameOverDialog"));
 		Do("wait 0.1");
+		Do("hit stuntfail");
 		Assert.True(Active("GameOverDialog") && !failedImage.enabled);
 	}
 
