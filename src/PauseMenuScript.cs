@@ -20,8 +20,7 @@ public class PauseMenuScript : MonoBehaviour {
         // Overwrites any stored choice, so every scene load starts on buttons whatever was picked
         // before.
         PlayerPrefs.SetInt("Controls", 1);
-        int b = PlayerPrefs.GetInt("Controls");
-        if(b == 1){
+        if(PlayerPrefs.GetInt("Controls") == 1){
             buttonsTick.SetActive(true);
             steeringTick.SetActive(false);
             TiltTick.SetActive (false);
@@ -33,19 +32,19 @@ public class PauseMenuScript : MonoBehaviour {
 	/// runs at timeScale 0. Values other than 1–3 leave the ticks as they are.
 	/// </summary>
 	void Update () {
-        int b = PlayerPrefs.GetInt("Controls");
-        print(b);
-        if(b == 1){
+        int controls = PlayerPrefs.GetInt("Controls");
+        print(controls);
+        if(controls == 1){
             buttonsTick.SetActive(true);
             steeringTick.SetActive(false);
             TiltTick.SetActive (false);
         }
-        else if(b == 2){
+        else if(controls == 2){
             steeringTick.SetActive(true);
             buttonsTick.SetActive(false);
             TiltTick.SetActive (false);
         }
-        else if(b == 3){
+        else if(controls == 3){
             buttonsTick.SetActive(false);
             steeringTick.SetActive(false);
             TiltTick.SetActive (true);
