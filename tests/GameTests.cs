@@ -4,10 +4,10 @@ using UnityEngine.Advertisements;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
 
-// A test a job, each on a fresh scene from the example; one class, as they share the scene.
-public class JobTests
+// Each test runs on a fresh scene from the example; one class, as they share the scene.
+public class GameTests
 {
-	public JobTests()
+	public GameTests()
 	{
 		Application.LoadLevel(1);
 		Time.timeScale = 1;
